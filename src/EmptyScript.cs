@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class EmptyScript : MonoBehaviour {
+
+
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+}

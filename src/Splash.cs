@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class Splash : MonoBehaviour {
+
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+}
