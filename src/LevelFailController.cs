@@ -39,7 +39,8 @@ public class LevelFailController : IMenuController {
 
     public void Revive()
     {
-            
+        Singleton<GameManager>.Instance.LevelRevive();
+        SwitchPreviousMenu();
     }
 
     public override void Update()

@@ -39,6 +39,10 @@ public class LevelSelectionController : IMenuController
 
     public void ShowAd()
     {
+        if (Singleton<AdsManager>.Instance.IsAdAvailable(AdsManager.AdType.INTERSTATIAL, true) && !DataCentre.NoAds)
+        {
+            Singleton<AdsManager>.Instance.ShowAd(AdsManager.AdType.INTERSTATIAL, AdShown);
+        }
     }
 
     void AdShown(bool result)

@@ -118,6 +118,7 @@ public class VehicleSelectionMenu : IMenuController {
                 if (status) {
                     // The ID is read when the callback runs, not when the ad started.
                     DataCentre.UnlockVehicles[DataCentre.CurrentVehicleID] = true;
+                    DataCentre.Save();
                 }
             });
         }
