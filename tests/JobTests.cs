@@ -39,7 +39,7 @@ public class JobTests : GameTest {
 
 	[Fact]
 	public void J3_MenusSwapOverlayAndGoBackWithAClick () {
-		Run (3.1f);
+		Run (10.1f);
 		AudioSource click = MenuManager.Instance.GetComponent<AudioSource> ();
 		Get<MainMenuController> ("MainMenu").SwitchNextMenu (Get<VehicleSelectionMenu> ("VehicleSelection"));
 		Get<VehicleSelectionMenu> ("VehicleSelection").SwitchNextMenu (Get<LevelSelectionController> ("LevelSelection"));
@@ -50,6 +50,7 @@ public class JobTests : GameTest {
 		Assert.True (Active ("VehicleSelection"));
 		Assert.False (Active ("LevelSelection"));
 		Assert.Equal (3, click.PlayCount);
+		Assert.Equal (2, Printed.Split ("INTERSTITIAL ad shows").Length - 1);
 
 		Load (2, 2);
 		Get<HudMenuController> ("HUD").SwitchNextMenu (Get<PauseMenuController> ("PauseMenu"));

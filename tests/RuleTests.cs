@@ -28,7 +28,7 @@ public class RuleTests : GameTest {
 		Drive ("SimpleTruck", "Goal", 1.5f);
 		Assert.Equal ("2", Get<Text> ("TimerText").text);
 		Find ("SimpleTruck").transform.position = new Vector3 (0, 0, 50);
-		Run (3);
+		Run (5);
 		Assert.False (Active ("Timer"));
 		Assert.False (Active ("LevelComplete"));
 		Drive ("SimpleTruck", "Goal", 0.5f);
