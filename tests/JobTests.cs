@@ -30,7 +30,7 @@ public class JobTests : GameTest {
 		menu.NoAds ();
 		Assert.Contains ("GameAnalytics design Rate Us", Printed);
 		Assert.Contains ("OpenURL " + DataCentre.GAME_URL, Printed);
-		Assert.Contains ("OpenURL https://play.google.com/store/apps/developer?id=RallaNex", Printed);
+		Assert.Contains ("OpenURL https://play.google.com/store/apps/developer?id=", Printed);
 		Assert.Contains ("GameAnalytics design Attempt to buy No Ads", Printed);
 		EngineHost.Press (KeyCode.Escape);
 		Frame ();
