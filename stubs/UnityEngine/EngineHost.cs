@@ -163,12 +163,8 @@ namespace UnityEngine {
 				made.Add (go);
 		}
 
-		static IEnumerable<MonoBehaviour> Live () {
-			return objects.Where (go => go.activeInHierarchy).SelectMany (go => go.components.OfType<MonoBehaviour> ()).ToArray ();
-		}
-
 		static void Starts () {
-			foreach (MonoBehaviour b in Live ())
+			foreach (MonoBehaviour b in Object.FindObjectsOfType<MonoBehaviour> ())
 				if (b.onEnableSent && !b.started) {
 					b.started = true;
 					Send (b, "Start");
@@ -176,7 +172,7 @@ namespace UnityEngine {
 		}
 
 		static void Each (string message) {
-			foreach (MonoBehaviour b in Live ())
+			foreach (MonoBehaviour b in Object.FindObjectsOfType<MonoBehaviour> ())
 				if (b.started && b.onEnableSent && b.gameObject.activeInHierarchy)
 					Send (b, message);
 		}
