@@ -40,8 +40,8 @@ public class Level8Story : LevelStoryController {
         Task2.SetActive(true);
         yield return new WaitUntil(() => Next);
 
-        // After the second NextTask the coroutine ends without reporting completion.
         Next = false;
 
+        GameManager.Instance.LevelComplete();
     }
 }

@@ -79,11 +79,11 @@ public class ParkingLevel : Level
     }
 
     /// <summary>
-    /// Both overrides are empty, so the base Level handling, including the next-level unlock, does
-    /// not run for parking levels.
+    /// Runs the base Level handling, which unlocks the next level.
     /// </summary>
     public override void OnLevelComplete()
     {
+        base.OnLevelComplete();
     }
 
     public override void OnLevelFailed()

@@ -122,6 +122,10 @@ public class JobTests : GameTest {
 		Drive ("TraillerTruck", "Goal", 3.2f);
 		Assert.True (Active ("LevelComplete"));
 		Assert.True (DataCentre.UnlockLevels[3]);
+		Load (2, 8);
+		Drive ("MovebableTrailer", "Goal", 3.5f);
+		Drive ("Tank", "Goal", 3.5f);
+		Assert.True (Active ("LevelComplete"));
 	}
 
 	[Fact]

@@ -39,5 +39,6 @@ public class ParkingJobTests : GameTest {
 		Assert.False (Active ("LevelComplete"));
 		Run (1.5f);
 		Assert.True (Active ("LevelComplete"));
+		Assert.Equal (1, Saved ("Level2"));
 	}
 }
