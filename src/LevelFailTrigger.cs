@@ -4,8 +4,8 @@ public class LevelFailTrigger : MonoBehaviour {
     public string FailTag;
     void OnTriggerEnter(Collider col)
     {
-        // Only colliders tagged Water fail the level, whatever FailTag holds.
-        if (col.gameObject.CompareTag("Water"))
+        // Only colliders tagged FailTag fail the level.
+        if (col.gameObject.CompareTag(FailTag))
         {
          
             Singleton<GameManager>.Instance.LevelFailed();
