@@ -40,6 +40,6 @@ public class LevelController : MonoBehaviour
         // CurrentLevel must be a valid index into Levels; the level object is activated before the
         // manager is told the level started.
         Levels[DataCentre.CurrentLevel].gameObject.SetActive(true);
-        ((GameManager)GameManager.Instance).LevelStart();
+        GameManager.Instance.LevelStart();
     }
 }
