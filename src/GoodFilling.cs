@@ -28,7 +28,7 @@ public class GoodFilling : GameController
         yield return new WaitForSecondsRealtime(2);
         yield return new WaitWhile(() => isPaused);
         OilFillBar.SetActive(true);
-        Singleton<GameManager>.Instance.LevelPaused();
+        GameManager.Instance.LevelPaused();
         while (fillBar.fillAmount < 1)
         {
             // 0.01 per step gives 100 steps; each wait lasts at least a frame, so at 60 fps
@@ -38,7 +38,7 @@ public class GoodFilling : GameController
 
         }
 
-        Singleton<GameManager>.Instance.LevelResume();
+        GameManager.Instance.LevelResume();
         FindObjectOfType<ParkingLevel>().SetLevelCompleteArrow();
         yield return new WaitForSecondsRealtime(1);
         OilFillBar.SetActive(false);

@@ -44,16 +44,16 @@ public abstract class IMenuController : GameController
     {
 		
         // MenuManager performs the switch; the click sound plays afterwards.
-        Singleton<MenuManager>.Instance.SwitchNextMenu(this,nextMenu);
-        Singleton<GameManager>.Instance.PlayButtonClick();
+        MenuManager.Instance.SwitchNextMenu(this,nextMenu);
+        GameManager.Instance.PlayButtonClick();
 
     }
 
     public virtual void SwitchPreviousMenu()
     {
 
-        Singleton<MenuManager>.Instance.SwitchPreviousMenu(this);
-        Singleton<GameManager>.Instance.PlayButtonClick();
+        MenuManager.Instance.SwitchPreviousMenu(this);
+        GameManager.Instance.PlayButtonClick();
 
     }
 

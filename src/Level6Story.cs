@@ -35,7 +35,7 @@ public class Level6Story : LevelStoryController
         s.target = Tank1.transform;
         s.Tank();
        
-        Singleton<MenuManager>.Instance.popUp.ActivatePopup("Load Tank into Army Copter.");
+        MenuManager.Instance.popUp.ActivatePopup("Load Tank into Army Copter.");
         
         // Next is cleared right after each wait so the next WaitUntil blocks until Next is set
         // again.
@@ -47,7 +47,7 @@ public class Level6Story : LevelStoryController
         CarControls.SetActive(false);
         CopterControls.SetActive(true);
         EmptyHeliCopter.SetActive(false);
-        Singleton<MenuManager>.Instance.popUp.ActivatePopup("Take Copter to Army Alpha Base");
+        MenuManager.Instance.popUp.ActivatePopup("Take Copter to Army Alpha Base");
         HeliCopter.SetActive(true);
         // The camera target and its mode are switched together so the follow settings match the
         // copter.
@@ -56,7 +56,7 @@ public class Level6Story : LevelStoryController
 
         yield return new WaitUntil(() => Next);
         Next = false;
-        Singleton<GameManager>.Instance.LevelComplete();
+        GameManager.Instance.LevelComplete();
     }
     
     #endregion

@@ -83,7 +83,7 @@ public class Level9Story : LevelStoryController
 
         yield return new WaitUntil(() => Next);
         Next = false;
-        Singleton<GameManager>.Instance.LevelComplete();
+        GameManager.Instance.LevelComplete();
     }
     
     #endregion

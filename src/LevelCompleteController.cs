@@ -13,16 +13,16 @@ public class LevelCompleteController : IMenuController
     void OnEnable()
     {
         // Interstitial first, rewarded video only if none is ready; NoAds skips both.
-        if (Singleton<AdsManager>.Instance.IsAdAvailable(AdsManager.AdType.INTERSTATIAL, false) && !DataCentre.NoAds)
+        if (AdsManager.Instance.IsAdAvailable(AdsManager.AdType.INTERSTATIAL, false) && !DataCentre.NoAds)
         {
-            Singleton<AdsManager>.Instance.ShowAd(AdsManager.AdType.INTERSTATIAL, delegate (bool shown)
+            AdsManager.Instance.ShowAd(AdsManager.AdType.INTERSTATIAL, delegate (bool shown)
             {
 
             });
         }
-        else if (Singleton<AdsManager>.Instance.IsAdAvailable(AdsManager.AdType.REWARDED_VIDEO, false) && !DataCentre.NoAds)
+        else if (AdsManager.Instance.IsAdAvailable(AdsManager.AdType.REWARDED_VIDEO, false) && !DataCentre.NoAds)
         {
-            Singleton<AdsManager>.Instance.ShowAd(AdsManager.AdType.REWARDED_VIDEO, delegate (bool shown)
+            AdsManager.Instance.ShowAd(AdsManager.AdType.REWARDED_VIDEO, delegate (bool shown)
             {
 
             });
@@ -38,21 +38,21 @@ public class LevelCompleteController : IMenuController
     {
         // The previous menu is deactivated before scene 1 loads.
         getPreviousMenu().Deactivate();
-        Singleton<MenuManager>.Instance.LoadScene(1);
+        MenuManager.Instance.LoadScene(1);
     }
 
     public void Restart()
     {
         // LevelRestart reaches listeners before scene 2 reloads the level.
-        Singleton<GameManager>.Instance.LevelRestart();
-        Singleton<MenuManager>.Instance.LoadScene(2);
+        GameManager.Instance.LevelRestart();
+        MenuManager.Instance.LoadScene(2);
     }
 
     public void Next()
     {
         // Clamped to 9, so from the last level Next reloads it: 9 + 1 clamps back to 9.
         DataCentre.CurrentLevel = Mathf.Clamp( DataCentre.CurrentLevel + 1, 0, 9);
-        Singleton<MenuManager>.Instance.LoadScene(2);
+        MenuManager.Instance.LoadScene(2);
 
     }
 

@@ -31,17 +31,17 @@ public class LevelCompleteTrigger : GameController
         FillObject.SetActive(true);
         // The level stays paused while the bar drains, and is resumed before LevelComplete is
         // raised.
-        Singleton<GameManager>.Instance.LevelPaused();
+        GameManager.Instance.LevelPaused();
         while (FillImage.fillAmount > 0)
         {
             // Drains from 1 by 0.01 per step with 0.02 s waits: 100 steps, two seconds or more.
             FillImage.fillAmount -= 1f * 0.01f;
             yield return new WaitForSecondsRealtime(0.02f);
         }
-        Singleton<GameManager>.Instance.LevelResume();
+        GameManager.Instance.LevelResume();
         FillObject.SetActive(false);
         yield return new WaitForSecondsRealtime(1);
-        Singleton<GameManager>.Instance.LevelComplete();
+        GameManager.Instance.LevelComplete();
     }
 
     public override void OnLevelPaused()

@@ -7,16 +7,16 @@ public class LevelFailController : IMenuController {
     {
 
         // Interstitial first, rewarded video as fallback; NoAds skips both.
-        if (Singleton<AdsManager>.Instance.IsAdAvailable(AdsManager.AdType.INTERSTATIAL, false) && !DataCentre.NoAds)
+        if (AdsManager.Instance.IsAdAvailable(AdsManager.AdType.INTERSTATIAL, false) && !DataCentre.NoAds)
         {
-            Singleton<AdsManager>.Instance.ShowAd(AdsManager.AdType.INTERSTATIAL, delegate (bool shown)
+            AdsManager.Instance.ShowAd(AdsManager.AdType.INTERSTATIAL, delegate (bool shown)
             {
 
             });
         }
-        else if (Singleton<AdsManager>.Instance.IsAdAvailable(AdsManager.AdType.REWARDED_VIDEO, false) && !DataCentre.NoAds)
+        else if (AdsManager.Instance.IsAdAvailable(AdsManager.AdType.REWARDED_VIDEO, false) && !DataCentre.NoAds)
         {
-            Singleton<AdsManager>.Instance.ShowAd(AdsManager.AdType.REWARDED_VIDEO, delegate (bool shown)
+            AdsManager.Instance.ShowAd(AdsManager.AdType.REWARDED_VIDEO, delegate (bool shown)
             {
 
             });
@@ -27,19 +27,19 @@ public class LevelFailController : IMenuController {
     {
         // Needs a previous menu recorded when this screen opened; null would throw here.
         getPreviousMenu().Deactivate();
-        Singleton<MenuManager>.Instance.LoadScene(1);
+        MenuManager.Instance.LoadScene(1);
     }
 
     public void Restart()
     {
         // Listeners get LevelRestart before scene 2 reloads the level.
-        Singleton<GameManager>.Instance.LevelRestart();
-        Singleton<MenuManager>.Instance.LoadScene(2);
+        GameManager.Instance.LevelRestart();
+        MenuManager.Instance.LoadScene(2);
     }
 
     public void Revive()
     {
-        Singleton<GameManager>.Instance.LevelRevive();
+        GameManager.Instance.LevelRevive();
         SwitchPreviousMenu();
     }
 

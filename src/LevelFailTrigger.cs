@@ -8,7 +8,7 @@ public class LevelFailTrigger : MonoBehaviour {
         if (col.gameObject.CompareTag(FailTag))
         {
          
-            Singleton<GameManager>.Instance.LevelFailed();
+            GameManager.Instance.LevelFailed();
         }
     }
 }

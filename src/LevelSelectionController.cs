@@ -6,16 +6,16 @@ public class LevelSelectionController : IMenuController
     private void OnEnable()
     {
         // Interstitial first, rewarded video only as fallback; NoAds skips both.
-        if (Singleton<AdsManager>.Instance.IsAdAvailable(AdsManager.AdType.INTERSTATIAL, true) &&!DataCentre.NoAds)
+        if (AdsManager.Instance.IsAdAvailable(AdsManager.AdType.INTERSTATIAL, true) &&!DataCentre.NoAds)
         {
-            Singleton<AdsManager>.Instance.ShowAd(AdsManager.AdType.INTERSTATIAL, delegate (bool shown)
+            AdsManager.Instance.ShowAd(AdsManager.AdType.INTERSTATIAL, delegate (bool shown)
             {
 
             });
         }
-        else if (Singleton<AdsManager>.Instance.IsAdAvailable(AdsManager.AdType.REWARDED_VIDEO, true) && !DataCentre.NoAds)
+        else if (AdsManager.Instance.IsAdAvailable(AdsManager.AdType.REWARDED_VIDEO, true) && !DataCentre.NoAds)
         {
-            Singleton<AdsManager>.Instance.ShowAd(AdsManager.AdType.REWARDED_VIDEO, delegate (bool shown)
+            AdsManager.Instance.ShowAd(AdsManager.AdType.REWARDED_VIDEO, delegate (bool shown)
             {
 
             });
@@ -32,16 +32,16 @@ public class LevelSelectionController : IMenuController
         if ( DataCentre.UnlockLevels[levelNumber -1])
         {
             DataCentre.CurrentLevel = levelNumber - 1;
-            Singleton<MenuManager>.Instance.LoadScene(2);
+            MenuManager.Instance.LoadScene(2);
         }
 
     }
 
     public void ShowAd()
     {
-        if (Singleton<AdsManager>.Instance.IsAdAvailable(AdsManager.AdType.INTERSTATIAL, true) && !DataCentre.NoAds)
+        if (AdsManager.Instance.IsAdAvailable(AdsManager.AdType.INTERSTATIAL, true) && !DataCentre.NoAds)
         {
-            Singleton<AdsManager>.Instance.ShowAd(AdsManager.AdType.INTERSTATIAL, AdShown);
+            AdsManager.Instance.ShowAd(AdsManager.AdType.INTERSTATIAL, AdShown);
         }
     }
 

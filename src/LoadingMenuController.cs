@@ -9,25 +9,25 @@ public class LoadingMenuController : IMenuController {
         setPreviousMenu(null);
         // At most one full-screen ad: interstitial first, rewarded video only if no interstitial
         // is ready. NoAds skips both.
-        if (Singleton<AdsManager>.Instance.IsAdAvailable(AdsManager.AdType.INTERSTATIAL,true) && !DataCentre.NoAds)
+        if (AdsManager.Instance.IsAdAvailable(AdsManager.AdType.INTERSTATIAL,true) && !DataCentre.NoAds)
         {
-            Singleton<AdsManager>.Instance.ShowAd(AdsManager.AdType.INTERSTATIAL, delegate(bool shown)
+            AdsManager.Instance.ShowAd(AdsManager.AdType.INTERSTATIAL, delegate(bool shown)
             {
 
             });
         }
-        else if (Singleton<AdsManager>.Instance.IsAdAvailable(AdsManager.AdType.REWARDED_VIDEO, true) && !DataCentre.NoAds)
+        else if (AdsManager.Instance.IsAdAvailable(AdsManager.AdType.REWARDED_VIDEO, true) && !DataCentre.NoAds)
         {
-            Singleton<AdsManager>.Instance.ShowAd(AdsManager.AdType.REWARDED_VIDEO, delegate (bool shown)
+            AdsManager.Instance.ShowAd(AdsManager.AdType.REWARDED_VIDEO, delegate (bool shown)
             {
 
             });
         }
 
         // The banner is checked separately, so it can show alongside either ad.
-        if (Singleton<AdsManager>.Instance.IsAdAvailable(AdsManager.AdType.BANNER,true) && !DataCentre.NoAds)
+        if (AdsManager.Instance.IsAdAvailable(AdsManager.AdType.BANNER,true) && !DataCentre.NoAds)
         {
-            Singleton<AdsManager>.Instance.ShowBanner(true);
+            AdsManager.Instance.ShowBanner(true);
         }
     }
 }

@@ -32,7 +32,7 @@ public class LogFilling : GameController
         yield return new WaitWhile(() => isPaused);
         // The level stays paused while logs appear 0.75 s apart: four logs take 3 s, plus the 2 s
         // hold below.
-        Singleton<GameManager>.Instance.LevelPaused();
+        GameManager.Instance.LevelPaused();
         foreach (var g in Logs)
         {
             yield return new WaitForSecondsRealtime(0.75f);
@@ -43,7 +43,7 @@ public class LogFilling : GameController
         // The arrow is retargeted before resuming, so it already points at the goal when driving
         // continues.
         FindObjectOfType<ParkingLevel>().SetLevelCompleteArrow();
-        Singleton<GameManager>.Instance.LevelResume();
+        GameManager.Instance.LevelResume();
 
     }
 

@@ -8,25 +8,25 @@ public class MainMenuController : IMenuController
         
             // Interstitial first, rewarded video only if no interstitial is ready; NoAds skips
             // both.
-            if (Singleton<AdsManager>.Instance.IsAdAvailable(AdsManager.AdType.INTERSTATIAL, true) && !DataCentre.NoAds)
+            if (AdsManager.Instance.IsAdAvailable(AdsManager.AdType.INTERSTATIAL, true) && !DataCentre.NoAds)
             {
-                Singleton<AdsManager>.Instance.ShowAd(AdsManager.AdType.INTERSTATIAL, delegate (bool shown)
+                AdsManager.Instance.ShowAd(AdsManager.AdType.INTERSTATIAL, delegate (bool shown)
                 {
 
                 });
             }
-            else if (Singleton<AdsManager>.Instance.IsAdAvailable(AdsManager.AdType.REWARDED_VIDEO, true) && !DataCentre.NoAds)
+            else if (AdsManager.Instance.IsAdAvailable(AdsManager.AdType.REWARDED_VIDEO, true) && !DataCentre.NoAds)
             {
-                Singleton<AdsManager>.Instance.ShowAd(AdsManager.AdType.REWARDED_VIDEO, delegate (bool shown)
+                AdsManager.Instance.ShowAd(AdsManager.AdType.REWARDED_VIDEO, delegate (bool shown)
                 {
 
                 });
             }
 
             // The banner is checked separately and can show alongside either ad.
-            if (Singleton<AdsManager>.Instance.IsAdAvailable(AdsManager.AdType.BANNER, true) && !DataCentre.NoAds)
+            if (AdsManager.Instance.IsAdAvailable(AdsManager.AdType.BANNER, true) && !DataCentre.NoAds)
             {
-                Singleton<AdsManager>.Instance.ShowBanner(true);
+                AdsManager.Instance.ShowBanner(true);
             }
     }
 
@@ -43,13 +43,13 @@ public class MainMenuController : IMenuController
     public void RateUs()
     {
         // The event is logged before the store page opens.
-        Singleton<GAManager>.Instance.LogDesignEvent("Rate Us");
+        GAManager.Instance.LogDesignEvent("Rate Us");
         Application.OpenURL(DataCentre.GAME_URL);
     }
 
     public void NoAds()
     {
-        Singleton<GAManager>.Instance.LogDesignEvent("Attempt to buy No Ads");
+        GAManager.Instance.LogDesignEvent("Attempt to buy No Ads");
     }
 
     void Update()

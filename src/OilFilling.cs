@@ -27,7 +27,7 @@ public class OilFilling : GameController {
         // resumes.
         yield return new WaitWhile(() => isPaused);
         OilFillBar.SetActive(true);
-        Singleton<GameManager>.Instance.LevelPaused();
+        GameManager.Instance.LevelPaused();
         while (fillBar.fillAmount < 1)
         {
             // 100 steps of 0.01, each at least one frame: about 1.7 s at 60 fps.
@@ -36,7 +36,7 @@ public class OilFilling : GameController {
 
         }
 
-        Singleton<GameManager>.Instance.LevelResume();
+        GameManager.Instance.LevelResume();
         FindObjectOfType<ParkingLevel>().SetLevelCompleteArrow();
         yield return new WaitForSecondsRealtime(1);
         OilFillBar.SetActive(false);

@@ -4,17 +4,17 @@ public class PauseMenuController : IMenuController {
     void OnEnable()
     {
         // Opening this menu pauses the level, so every way out must call LevelResume.
-        Singleton<GameManager>.Instance.LevelPaused();
-        if (Singleton<AdsManager>.Instance.IsAdAvailable(AdsManager.AdType.INTERSTATIAL, true) && !DataCentre.NoAds)
+        GameManager.Instance.LevelPaused();
+        if (AdsManager.Instance.IsAdAvailable(AdsManager.AdType.INTERSTATIAL, true) && !DataCentre.NoAds)
         {
-            Singleton<AdsManager>.Instance.ShowAd(AdsManager.AdType.INTERSTATIAL, delegate (bool shown)
+            AdsManager.Instance.ShowAd(AdsManager.AdType.INTERSTATIAL, delegate (bool shown)
             {
 
             });
         }
-        else if (Singleton<AdsManager>.Instance.IsAdAvailable(AdsManager.AdType.REWARDED_VIDEO, true) && !DataCentre.NoAds)
+        else if (AdsManager.Instance.IsAdAvailable(AdsManager.AdType.REWARDED_VIDEO, true) && !DataCentre.NoAds)
         {
-            Singleton<AdsManager>.Instance.ShowAd(AdsManager.AdType.REWARDED_VIDEO, delegate (bool shown)
+            AdsManager.Instance.ShowAd(AdsManager.AdType.REWARDED_VIDEO, delegate (bool shown)
             {
 
             });
@@ -30,9 +30,9 @@ public class PauseMenuController : IMenuController {
     {
         // The level is resumed before the scene changes, so listeners do not stay in the paused
         // state.
-        Singleton<GameManager>.Instance.LevelResume();
+        GameManager.Instance.LevelResume();
         getPreviousMenu().Deactivate();
-        Singleton<MenuManager>.Instance.LoadScene(1);
+        MenuManager.Instance.LoadScene(1);
     }
 
     void AdShown(bool resukt)
@@ -45,13 +45,13 @@ public class PauseMenuController : IMenuController {
         
         // Resume comes before restart, so listeners leave the paused state before LevelRestart
         // reaches them.
-        Singleton<GameManager>.Instance.LevelResume();
-        Singleton<GameManager>.Instance.LevelRestart();
-        Singleton<MenuManager>.Instance.LoadScene(2);
+        GameManager.Instance.LevelResume();
+        GameManager.Instance.LevelRestart();
+        MenuManager.Instance.LoadScene(2);
     }
 
     public void Resume()
     {
-        Singleton<GameManager>.Instance.LevelResume();
+        GameManager.Instance.LevelResume();
     }
 }

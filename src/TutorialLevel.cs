@@ -54,7 +54,7 @@ public class TutorialLevel : Level
     {
         // Realtime waits ignore Time.timeScale, so they still elapse while the level is paused.
         yield return new WaitForSecondsRealtime(0);
-        Singleton<GameManager>.Instance.LevelPaused();
+        GameManager.Instance.LevelPaused();
         Note.SetActive(true);
         
         //UI Widget Instantiation Time
@@ -65,7 +65,7 @@ public class TutorialLevel : Level
         // The continue button appears only after the note has shown for 1.5 seconds.
         continueButton.SetActive(true);
 
-        Singleton<GameManager>.Instance.LevelResume();
+        GameManager.Instance.LevelResume();
         
         #region Steps after clicking Continue Button
 

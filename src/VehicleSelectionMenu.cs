@@ -111,9 +111,9 @@ public class VehicleSelectionMenu : IMenuController {
     public void ShowRewarededAndUnlock()
     {
         // This unlock does not check NoAds; the vehicle unlocks only when the ad reports success.
-        if (Singleton<AdsManager>.Instance.IsAdAvailable(AdsManager.AdType.REWARDED_VIDEO, false))
+        if (AdsManager.Instance.IsAdAvailable(AdsManager.AdType.REWARDED_VIDEO, false))
         {
-            Singleton<AdsManager>.Instance.ShowAd(AdsManager.AdType.REWARDED_VIDEO, delegate (bool status)
+            AdsManager.Instance.ShowAd(AdsManager.AdType.REWARDED_VIDEO, delegate (bool status)
             {
                 if (status) {
                     // The ID is read when the callback runs, not when the ad started.
