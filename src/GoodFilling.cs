@@ -33,7 +33,7 @@ public class GoodFilling : GameController
         {
             // 0.01 per step gives 100 steps; each wait lasts at least a frame, so at 60 fps
             // filling takes about 1.7 s.
-            fillBar.fillAmount += 1f * 0.01f;
+            fillBar.fillAmount += 0.01f;
             yield return new WaitForSecondsRealtime(0.01f);
 
         }

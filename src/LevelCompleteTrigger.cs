@@ -35,7 +35,7 @@ public class LevelCompleteTrigger : GameController
         while (FillImage.fillAmount > 0)
         {
             // Drains from 1 by 0.01 per step with 0.02 s waits: 100 steps, two seconds or more.
-            FillImage.fillAmount -= 1f * 0.01f;
+            FillImage.fillAmount -= 0.01f;
             yield return new WaitForSecondsRealtime(0.02f);
         }
         GameManager.Instance.LevelResume();

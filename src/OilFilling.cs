@@ -31,7 +31,7 @@ public class OilFilling : GameController {
         while (fillBar.fillAmount < 1)
         {
             // 100 steps of 0.01, each at least one frame: about 1.7 s at 60 fps.
-            fillBar.fillAmount += 1f * 0.01f;
+            fillBar.fillAmount += 0.01f;
             yield return new WaitForSecondsRealtime(0.01f);
 
         }
